@@ -29,7 +29,7 @@ namespace FirebaseAdminClient
                     // blocks the calling thread until the token request finishes.
                     GoogleCredential credential = GoogleCredential.FromStream(stream).CreateScoped(scopes);
                     // Get authentication key from the service account credential
-                    authKey = ((ITokenAccess)credential.UnderlyingCredential).GetAccessTokenForRequestAsync(null).Result;
+                    authKey = credential.UnderlyingCredential.GetAccessTokenForRequestAsync(null).Result;
                 }
 
                 if (string.IsNullOrEmpty(authKey))
