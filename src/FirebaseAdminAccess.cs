@@ -34,7 +34,7 @@ namespace FirebaseAdminClient
 
                 if (string.IsNullOrEmpty(authKey))
                 {
-                    authKey = string.Format("[Dev][FirebaseAdminAccess] GetFCMAuthToken Failed!");
+                    authKey = "[Dev][FirebaseAdminAccess] GetFCMAuthToken Failed!";
                 }
             }
             catch (Exception e)
